@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CameraFOV : MonoBehaviour {
+	public float FOVL;
+	public float FOVP;
+}
