@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Framework.Managers;
-using Framework.Models;
-using Framework.Configs;
 
 public class App : MonoBehaviour {
 	void Start () {

@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Framework.Managers;
-using Framework.Models;
 
 public class AppState : MonoBehaviour {
 	private static AppState instance;

@@ -23,7 +23,7 @@ public class Parallax : MonoBehaviour {
     private static float lowPassKernelWidthInSeconds = 0.1f;
 	Main main;
 	GameObject parallaxGO;
-	RotationTracker tracker;
+	TouchLook tracker;
 	Vector3 bobbingOffset;
     public bool IsGyroEnabled { get; private set; }
     void Start(){
@@ -37,7 +37,7 @@ public class Parallax : MonoBehaviour {
 		lastAcceleration = lowPass();
 		startPos = transform.position;
 		main=GameObject.Find("Main Camera").GetComponent<Main>();
-		tracker=GameObject.Find("Tracker").GetComponent<RotationTracker>();
+		tracker=GameObject.Find("Tracker").GetComponent<TouchLook>();
 	}
 
 	void FixedUpdate() {
