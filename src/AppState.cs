@@ -245,7 +245,7 @@ public class AppState : MonoBehaviour {
 	}
 	public void setCinemaVDisAmount ( string value ) {
 		
-		Debug.Log ( "SET_CINEMA_H_AMOUNT = " + value );
+		Debug.Log ( "SET_CINEMA_V_AMOUNT = " + value );
 		cinemaVDisAmount = float.Parse(value) * 0.1f;
 	}
 
@@ -290,7 +290,7 @@ public class AppState : MonoBehaviour {
 	}
 	public void setAsteroidRotationSpeed ( string value ) {
 
-		Debug.Log ( "SET_CAMERA_BOB_AMOUNT = " + value );
+		Debug.Log ( "SET_ASTEROID_ROTATION_SPEED = " + value );
 		asteroidOrbitalSpeed = float.Parse(value);
 	}
 
@@ -380,7 +380,7 @@ public class AppState : MonoBehaviour {
 			flare = int.Parse(value);
 		}
 
-		for ( int i=1; i<flares.Length; i++ ) {
+		for ( int i=1; i<=flares.Length; i++ ) {
 			flares[i-1].SetActive ( flare == i ? true : false );
 		}
 

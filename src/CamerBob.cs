@@ -22,7 +22,7 @@ public class CamerBob : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		GUI.Label( new Rect( 0, 20, 300, 20 ), "Bobbing X = " + X );
-		GUI.Label( new Rect( 0, 40, 300, 20 ), "Bobbing Y = " + Y );
+		GUI.Label( new Rect( 0, 20, 300, 20 ), "Bobbing X = " + bobbingOffset.x );
+		GUI.Label( new Rect( 0, 40, 300, 20 ), "Bobbing Y = " + bobbingOffset.y );
 	}
 }
