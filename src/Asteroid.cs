@@ -19,7 +19,7 @@ public class Asteroid : MonoBehaviour {
 		transform.position = pos;
 		rb = GetComponent<Rigidbody>();
 		rb.velocity = new Vector3(UnityEngine.Random.Range(-maxVelocity, maxVelocity), UnityEngine.Random.Range(-maxVelocity, maxVelocity), UnityEngine.Random.Range(-maxVelocity, maxVelocity));
-		rb.angularVelocity = new Vector3((float)UnityEngine.Random.Range(-1, 1), (float)UnityEngine.Random.Range(-1, 1), (float)UnityEngine.Random.Range(-1, 1));
+		rb.angularVelocity = new Vector3((float)UnityEngine.Random.Range(-1f, 1f), (float)UnityEngine.Random.Range(-1f, 1f), (float)UnityEngine.Random.Range(-1f, 1f));
 		transform.localScale = new Vector3(transform.localScale.x * scaleSize, transform.localScale.y * scaleSize, transform.localScale.z * scaleSize);
 		InvokeRepeating("DoUpdate", 0, 3);
 	}
@@ -27,17 +27,17 @@ public class Asteroid : MonoBehaviour {
 	void DoUpdate() {
 		if (Math.Abs(transform.position.x) > fieldRadius)
 		{
-			rb.velocity = new Vector3(-rb.velocity.x, rb.velocity.y, rb.velocity.z);
+			rb.velocity = new Vector3(-Math.Sign(transform.position.x) * Math.Abs(rb.velocity.x), rb.velocity.y, rb.velocity.z);
 		}
 		
 		if (Math.Abs(transform.position.y) > fieldRadius)
 		{
-			rb.velocity = new Vector3(rb.velocity.x, -rb.velocity.y, rb.velocity.z);
+			rb.velocity = new Vector3(rb.velocity.x, -Math.Sign(transform.position.y) * Math.Abs(rb.velocity.y), rb.velocity.z);
 		}
 		
 		if (Math.Abs(transform.position.z) > fieldRadius)
 		{
-			rb.velocity = new Vector3(rb.velocity.x, rb.velocity.y, -rb.velocity.z);
+			rb.velocity = new Vector3(rb.velocity.x, rb.velocity.y, -Math.Sign(transform.position.z) * Math.Abs(rb.velocity.z));
 		}
 	}
 }
