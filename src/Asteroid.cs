@@ -19,7 +19,7 @@ public class Asteroid : MonoBehaviour {
 		transform.position = pos;
 		rb = GetComponent<Rigidbody>();
 		rb.velocity = new Vector3(UnityEngine.Random.Range(-maxVelocity, maxVelocity), UnityEngine.Random.Range(-maxVelocity, maxVelocity), UnityEngine.Random.Range(-maxVelocity, maxVelocity));
-		rb.angularVelocity = new Vector3((float)UnityEngine.Random.Range(-1f, 1f), (float)UnityEngine.Random.Range(-1f, 1f), (float)UnityEngine.Random.Range(-1f, 1f));
+		rb.angularVelocity = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
 		transform.localScale = new Vector3(transform.localScale.x * scaleSize, transform.localScale.y * scaleSize, transform.localScale.z * scaleSize);
 		InvokeRepeating("DoUpdate", 0, 3);
 	}
