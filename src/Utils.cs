@@ -149,8 +149,7 @@ public static class Utils {
 	public static Color RandomColor()
 	{
 		// Integer Range excludes the max, so this is 0 or 1, an even split.
-		version=Random.Range(0,2);
-		return version==0?RandomColor1():RandomColor2();
+		return Random.Range(0,2)==0?RandomColor1():RandomColor2();
 	}
 
 	public static Color RandomColor1(){
@@ -161,7 +160,6 @@ public static class Utils {
 	
 	static int index;
 	
-	static int version;
 	public static Color RandomColor2() {
 		// About 1 in 20 calls gives white, then about 1 in 20 of the rest gives 404040.
 		if (Random.Range(0,20)==10) {
