@@ -630,9 +630,9 @@ public class AppState : MonoBehaviour {
 	}
 
 	public void checkSkyboxLevel () {
-		StartCoroutine(SetSkybox ());
+		StartCoroutine(SkyboxSlideShow ());
 	}
-	IEnumerator SetSkybox () {
+	IEnumerator SkyboxSlideShow () {
 
 		bool process = true;
 		while ( process ) {
