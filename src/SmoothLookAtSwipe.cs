@@ -25,13 +25,13 @@ public class SmoothLookAtSwipe : MonoBehaviour {
 			Touch firstTouch = Input.touches[0];
 			if (firstTouch.phase == TouchPhase.Moved)
 			{
-				Vector2 deltat = firstTouch.deltaPosition;
-				float x = deltat.x * sensitivityX * Time.deltaTime;
+				Vector2 touchDelta = firstTouch.deltaPosition;
+				float x = touchDelta.x * sensitivityX * Time.deltaTime;
 				// Drag direction is reversed by default. The invert flags restore the raw
 				// direction.
 				x = invertX ? x : x * -1f;
 
-				float y = deltat.y * sensitivityY * Time.deltaTime;
+				float y = touchDelta.y * sensitivityY * Time.deltaTime;
 				y = invertY ? y : y * -1f;
 				// Vertical drag pitches and horizontal drag yaws. Angles accumulate with no clamp.
 				transform.localEulerAngles += new Vector3(y,x,0);
