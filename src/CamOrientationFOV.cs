@@ -86,7 +86,7 @@ public class CamOrientationFOV : MonoBehaviour
 		float fMin = Mathf.Min( Screen.width, Screen.height );
 		
 		portraitAspect = fMin/fMax;
-		landscapeAspect = fMax/fMin; // same as fMax/fMin;
+		landscapeAspect = fMax/fMin;
 		
 		// initialize fov and size with current camera settings.
 		// we use these values as initial
